@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class FishRedSlip : MonoBehaviour {
+
+	public static FishRedSlip instance;
+
+	[SerializeField]
+	private float hiz;
+
+	[SerializeField]
+	private Animator FishAnimRed;
+
+
+	// Use this for initialization
+	void Start () {
+		hiz = Random.Range(0.5f, 1.5f);
+
+		//making it slip randomly
+		float randomY = Random.Range(-2f, 2f);
+		float randomY2 = Random.Range(-0.9f, 0.1f);
+
+		transform.position = new Vector3(
+			transform.position.x + randomY,
+			transform.position.y + randomY2,
+			transform.position.z
+		);
+	}
+
+	void OnTriggerEnter2D(Collider2D target) {
+		if (target.tag == "Player") {
+
+			FishAnimRed.SetTrigger ("DiedFish");
+
+		}
+	}
+	// Update is called once per frame
+	void Update () {
+		// Drifting stops once the bird dies; BirdScript.instance is read every frame.
+		if (BirdScript.instance.isAlive == true) {
+
+			transform.Translate (hiz * Time.deltaTime, 0, 0);
+
+		}
+	}
+}

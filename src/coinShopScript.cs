@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class coinShopScript : MonoBehaviour {
+	void Start () {
+
+	}
+	void Update () {
+
+	}
+}
