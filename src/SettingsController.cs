@@ -41,6 +41,10 @@ public class SettingsController : MonoBehaviour {
 	/// </summary>
 	bool lvlmenu;
 
+	void Awake () {
+		instance = this;
+	}
+
 	public void openSettingPanel()
 	{
 		SettingPanel.SetActive (true);

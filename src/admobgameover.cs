@@ -21,27 +21,27 @@ public class admobgameover : MonoBehaviour {
 	/// one game over triggers one banner and one interstitial.
 	/// </summary>
 	void OnGUI(){
-		if (BirdScript.instance.reklam) {
+		if (BirdScript.instance != null && BirdScript.instance.reklam) {
 			BirdScript.instance.reklam = false;
 			RequestBanner();
 			StartCoroutine (ReklamiGoster ());
 		}
-		if (BirdScript2.instance.reklam) {
+		if (BirdScript2.instance != null && BirdScript2.instance.reklam) {
 			BirdScript2.instance.reklam = false;
 			RequestBanner();
 			StartCoroutine (ReklamiGoster ());
 		}
-		if (BirdScript3.instance.reklam) {
+		if (BirdScript3.instance != null && BirdScript3.instance.reklam) {
 			BirdScript3.instance.reklam = false;
 			RequestBanner();
 			StartCoroutine (ReklamiGoster ());
 		}
-		if (BirdScript4.instance.reklam) {
+		if (BirdScript4.instance != null && BirdScript4.instance.reklam) {
 			BirdScript4.instance.reklam = false;
 			RequestBanner();
 			StartCoroutine (ReklamiGoster ());
 		}
-		if (BirdScript5.instance.reklam) {
+		if (BirdScript5.instance != null && BirdScript5.instance.reklam) {
 			BirdScript5.instance.reklam = false;
 			RequestBanner();
 			StartCoroutine (ReklamiGoster ());

@@ -1,18 +1,11 @@
-using UnityEngine;
 using Xunit;
-
-// The game keeps statics (instances, PlayerPrefs, Time), so tests run one at a time.
-[assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 public class StarsTests {
 
 	[Fact]
 	public void GetstarSavesStarsOnlyWhenImprovedAndAddsEachSaveToTheTotal () {
-		PlayerPrefs.DeleteAll ();
-		new GameObject ("GameController").AddComponent<GameController> ();
-		GameObject level = new GameObject ("GameplayController");
-		level.SetActive (false);
-		GameplayController gameplay = level.AddComponent<GameplayController> ();
+		Play.Level (1);
+		dynamic gameplay = Scenes.Script ("GameplayController");
 
 		GameController.instance.SetLvL1 (1);
 		gameplay.getstar (3);
