@@ -40,13 +40,13 @@ public static class Program {
 
 		Scenes.Touch ("Bird0", "Obstacles");
 		UnityPlayer.Frame ();
-		Console.WriteLine ("Hit the obstacle: game-over panel " + Shown ("GameOverPanel") + ", end score " + Text ("endScore")
-			+ ", coins " + Text ("coinText") + ", high score " + GameController.instance.GetHighscore ()
-			+ ", stars " + Count ("Star", 3) + " (level 1 saved with " + GameController.instance.GetLvl1 () + ")");
+		Console.WriteLine ("Hit the obstacle: game-over panel " + State ("GameOverPanel") + ", end score " + Scenes.Text ("endScore")
+			+ ", coins " + Scenes.Text ("coinText") + ", high score " + GameController.instance.GetHighscore ()
+			+ ", stars " + Scenes.Count ("Star", 3) + " (level 1 saved with " + GameController.instance.GetLvl1 () + ")");
 
 		Scenes.Click ("SeasonMenuButton");
 		UnityPlayer.Frame ();
-		Console.WriteLine ("Back in the menu: level panel " + Shown ("PlayPanel"));
+		Console.WriteLine ("Back in the menu: level panel " + State ("PlayPanel"));
 		PrintLevelSelect ();
 	}
 
@@ -56,25 +56,13 @@ public static class Program {
 			if (Scenes.objects["LvL" + i].GetComponent<Button> ().interactable) {
 				open += " " + i;
 			}
-			int shown = Count ("SLvL" + i + "_", 3);
+			int shown = Scenes.Count ("SLvL" + i + "_", 3);
 			stars += shown > 0 ? " level " + i + ": " + shown : "";
 		}
-		Console.WriteLine ("Level select: open" + open + "; stars" + (stars == "" ? " none" : stars) + "; season 2 " + Shown ("Szn2"));
+		Console.WriteLine ("Level select: open" + open + "; stars" + (stars == "" ? " none" : stars) + "; season 2 " + State ("Szn2"));
 	}
 
-	static int Count (string prefix, int images) {
-		int shown = 0;
-		for (int i = 0; i < images; i++) {
-			shown += Scenes.objects[prefix + i].activeSelf ? 1 : 0;
-		}
-		return shown;
-	}
-
-	static string Shown (string name) {
-		return Scenes.objects[name].activeSelf ? "shown" : "hidden";
-	}
-
-	static string Text (string name) {
-		return Scenes.objects[name].GetComponent<Text> ().text;
+	static string State (string name) {
+		return Scenes.Shown (name) ? "shown" : "hidden";
 	}
 }

@@ -40,6 +40,23 @@ public static class Scenes {
 		return objects[name].GetComponent<MonoBehaviour> ();
 	}
 
+	public static bool Shown (string name) {
+		return objects[name].activeSelf;
+	}
+
+	public static string Text (string name) {
+		return objects[name].GetComponent<Text> ().text;
+	}
+
+	// How many of the images prefix0, prefix1, .. are shown.
+	public static int Count (string prefix, int images) {
+		int shown = 0;
+		for (int i = 0; i < images; i++) {
+			shown += Shown (prefix + i) ? 1 : 0;
+		}
+		return shown;
+	}
+
 	static void MainMenu () {
 		objects.Clear ();
 		Add ("GameController", typeof (GameController));

@@ -35,6 +35,11 @@ public static class Play {
 		return Scenes.Script ("Bird" + bird);
 	}
 
+	// Level n's copy of a script: the suffix n, none for level 1.
+	public static Type Script (string name, int n) {
+		return typeof (GameController).Assembly.GetType (name + (n == 1 ? "" : n.ToString ()));
+	}
+
 	public static string Printed (Action action) {
 		TextWriter console = Console.Out;
 		StringWriter printed = new StringWriter ();
