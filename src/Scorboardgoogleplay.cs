@@ -30,7 +30,7 @@ public class Scorboardgoogleplay : MonoBehaviour {
 
     public static void AddScoreToLeaderboard(int score)
     {
-        Social.ReportScore(score, "YOUR_LEADERBOARD_ID", success => {
+        Social.ReportScore(score, GPGSIds.leaderboard_fish_hunter_bird_scoreboard, success => {
 
         });
     }
