@@ -12,14 +12,9 @@ namespace UnityEngine.UI {
 	public class Image : Component {
 	}
 
-	// The value is always kept between minValue and maxValue.
+	// The value is always kept between 0 and maxValue.
 	public class Slider : Component {
-		float min, max = 1f, current;
-
-		public float minValue {
-			get { return min; }
-			set { min = value; this.value = current; }
-		}
+		float max = 1f, current;
 
 		public float maxValue {
 			get { return max; }
@@ -28,7 +23,7 @@ namespace UnityEngine.UI {
 
 		public float value {
 			get { return current; }
-			set { current = Math.Clamp (value, min, max); }
+			set { current = Math.Clamp (value, 0f, max); }
 		}
 	}
 
