@@ -98,10 +98,6 @@ public class BirdScript2 : MonoBehaviour {
 		reklam = false;
 		Score = 0;
 
-		// This runs after the per-bird block, so every bird starts with these breath values.
-		Breath.maxValue = 1000f;
-		Breath.value = 900f;
-
 		DistanceSlider.maxValue = 100f;
 		DistanceSlider.value = 0f;
 

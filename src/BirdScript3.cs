@@ -108,10 +108,6 @@ public class BirdScript3 : MonoBehaviour {
 		Score = 0;
 
 
-		Breath.maxValue = 1000;
-		Breath.value = 900;
-
-
 		DistanceSlider.maxValue = 100;
 		DistanceSlider.value = 0;
 

@@ -135,9 +135,6 @@ public class BirdScript4 : MonoBehaviour
 
 
 
-        Breath.maxValue =  1000f;
-        Breath.value = 900f;
-
         // DistanceSlider takes the bird's world x directly, so this range covers x from 0 to 100;
         // the slider clamps beyond that.
         DistanceSlider.maxValue = 100f;

@@ -71,8 +71,6 @@ public class BirdScript5 : MonoBehaviour
         isAlive = true;
         reklam = false;
         Score = 0;
-        Breath.maxValue = 1000;
-        Breath.value = 900;
         DistanceSlider.maxValue = 100;
         DistanceSlider.value = 0;
 

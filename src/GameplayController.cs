@@ -118,6 +118,7 @@ public class GameplayController : MonoBehaviour {
 		}
 	}
 	public void GoToSeasonMenuButton() {
+		Time.timeScale = 1;
 		LoadingScreenController.instance.FadeIn ("MainMenu");
 		SettingsController.instance.OpenPlayPanel ();
 	}

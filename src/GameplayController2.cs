@@ -103,6 +103,7 @@ public class GameplayController2 : MonoBehaviour
 
 	public void GoToSeasonMenuButton () 
 	{
+		Time.timeScale = 1;
 		LoadingScreenController.instance.FadeIn ("MainMenu");
 		SettingsController.instance.OpenPlayPanel();
 	}

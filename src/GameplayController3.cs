@@ -122,6 +122,7 @@ public class GameplayController3 : MonoBehaviour {
 	}
 
 	public void GoToSeasonMenuButton(){
+		Time.timeScale = 1;
 		LoadingScreenController.instance.FadeIn ("MainMenu");
 		SettingsController.instance.OpenPlayPanel ();
 	}

@@ -127,6 +127,7 @@ public class GameplayController4 : MonoBehaviour
 
     public void GoToSeasonMenuButton()
     {
+        Time.timeScale = 1f;
         LoadingScreenController.instance.FadeIn("MainMenu");
         SettingsController.instance.OpenPlayPanel();
     }

@@ -98,6 +98,7 @@ using UnityEngine.UI;
     }
     public void GoToSeasonMenuButton()
     {
+        Time.timeScale = 1f;
         LoadingScreenController.instance.FadeIn("MainMenu");
         SettingsController.instance.OpenPlayPanel();
     }

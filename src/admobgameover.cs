@@ -8,7 +8,7 @@ public class admobgameover : MonoBehaviour {
 	public static admobgameover instance;
 
 	private InterstitialAd reklamObjesi;
-	  public BannerView bannerView;
+	  public static BannerView bannerView;
 
 
 	void Start () {
@@ -78,14 +78,17 @@ public void closeBanner(){
 	{
 		string adUnitId  = "ca-app-pub-XXXXXXXXXXXXXXXX/BANNER_AD_UNIT_ID";	
 
+		if (bannerView != null) {
+			bannerView.Destroy ();
+		}
 		// Create a 320x50 banner at the bottom of the screen.
 		bannerView = new BannerView("ca-app-pub-XXXXXXXXXXXXXXXX/BANNER_AD_UNIT_ID", AdSize.Banner, AdPosition.Bottom);
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();
 		// Load the banner with the request.
 		bannerView.LoadAd(request);
-		// Each call creates a new BannerView and replaces the bannerView reference that
-		// closeBanner hides.
+		// Each call destroys the previous banner, even one from an earlier scene, and creates the
+		// new BannerView that closeBanner hides.
 		bannerView.Show();
 	}
 

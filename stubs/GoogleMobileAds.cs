@@ -71,5 +71,10 @@ namespace GoogleMobileAds.Api {
 			shown = false;
 			Console.WriteLine ("Ads: banner " + adUnitId + " hidden");
 		}
+
+		public void Destroy () {
+			shown = false;
+			Console.WriteLine ("Ads: banner " + adUnitId + " destroyed");
+		}
 	}
 }

@@ -76,10 +76,10 @@ public class LevelTests {
 	[InlineData (1, 0, 1400, 1500, 5)]
 	[InlineData (1, 1, 900, 1000, 3)]
 	[InlineData (1, 2, 1000, 1100, 4)]
-	[InlineData (2, 0, 900, 1000, 5)]
-	[InlineData (3, 1, 900, 1000, 3)]
-	[InlineData (4, 2, 900, 1000, 4)]
-	[InlineData (5, 0, 900, 1000, 5)]
+	[InlineData (2, 0, 1400, 1500, 5)]
+	[InlineData (3, 2, 1000, 1100, 4)]
+	[InlineData (4, 2, 1000, 1100, 4)]
+	[InlineData (5, 0, 1400, 1500, 5)]
 	public void BreathStartsByLevelAndBirdFallsUnderWaterAndRisesAboveUpToItsMaximum (int n, int selected, int start, int max, int refill) {
 		Play.Run (n, selected);
 		Assert.Equal (start, Breath ().value);
@@ -227,8 +227,11 @@ public class LevelTests {
 		Scenes.Script ("GameplayController").nextButton ();
 		Assert.Equal (next, Scenes.Script ("Bird0").GetType ().Name);
 
+		Scenes.Click ("startedButton");
+		Scenes.Script ("GameplayController").PauseGame ();
 		Scenes.Click ("SeasonMenuButton");
 		Assert.True (Scenes.Shown ("PlayPanel"));
+		Assert.Equal (1f, Time.timeScale);
 	}
 
 	[Theory]

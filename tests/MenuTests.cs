@@ -41,10 +41,16 @@ public class MenuTests {
 		Assert.NotSame (first, Interstitial ());
 		Assert.True (Interstitial ().IsLoaded ());
 
-		admobgameover ads = Scenes.objects["Ads"].GetComponent<admobgameover> ();
-		Assert.True (ads.bannerView.shown);
-		ads.closeBanner ();
-		Assert.False (ads.bannerView.shown);
+		BannerView banner = admobgameover.bannerView;
+		Assert.True (banner.shown);
+		Scenes.Script ("GameplayController").RestartGame ();
+		Scenes.Click ("startedButton");
+		Scenes.Touch ("Bird0", "Obstacles");
+		UnityPlayer.Frame ();
+		Assert.False (banner.shown);
+		Assert.True (admobgameover.bannerView.shown);
+		Scenes.objects["Ads"].GetComponent<admobgameover> ().closeBanner ();
+		Assert.False (admobgameover.bannerView.shown);
 	}
 
 	[Fact]
