@@ -98,6 +98,7 @@ public class BirdScript2 : MonoBehaviour {
 		reklam = false;
 		Score = 0;
 
+
 		DistanceSlider.maxValue = 100f;
 		DistanceSlider.value = 0f;
 

@@ -108,6 +108,8 @@ public class BirdScript3 : MonoBehaviour {
 		Score = 0;
 
 
+
+
 		DistanceSlider.maxValue = 100;
 		DistanceSlider.value = 0;
 

@@ -135,6 +135,7 @@ public class BirdScript4 : MonoBehaviour
 
 
 
+
         // DistanceSlider takes the bird's world x directly, so this range covers x from 0 to 100;
         // the slider clamps beyond that.
         DistanceSlider.maxValue = 100f;
