@@ -15,12 +15,12 @@ public class GreenFishAnim : MonoBehaviour {
 		hiz = Random.Range(0.5f, 1.5f);
 
 		//making it slip randomly
-		float randomY = Random.Range(-2f, 2f);
-		float randomY2 = Random.Range(-0.9f, 0.1f);
+		float randomX = Random.Range(-2f, 2f);
+		float randomY = Random.Range(-0.9f, 0.1f);
 
 		transform.position = new Vector3(
-			transform.position.x + randomY,
-			transform.position.y + randomY2,
+			transform.position.x + randomX,
+			transform.position.y + randomY,
 			transform.position.z
 		);
 
