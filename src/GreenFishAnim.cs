@@ -37,9 +37,7 @@ public class GreenFishAnim : MonoBehaviour {
 	void Update () {
 		if (BirdScript.instance.isAlive == true) {
 
-			// The z term subtracts itself and cancels to zero, so motion is along x only, as with
-			// the other fish.
-			transform.Translate (hiz * Time.deltaTime, 0, transform.position.z * Time.deltaTime - transform.position.z * Time.deltaTime);
+			transform.Translate (hiz * Time.deltaTime, 0, 0);
 
 		}
 	}

@@ -33,8 +33,7 @@ public class GreenFishAnim2 : MonoBehaviour
 	{
 		if(BirdScript2.instance.isAlive) 
 		{
-			// The z term subtracts a value from itself, so z movement is always zero.
-			transform.Translate(hiz * Time.deltaTime, 0, ((transform.position.z * Time.deltaTime) - (transform.position.z * Time.deltaTime)));
+			transform.Translate(hiz * Time.deltaTime, 0, 0);
 		}
 		
 	}

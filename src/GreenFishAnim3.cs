@@ -30,8 +30,7 @@ public class GreenFishAnim3 : MonoBehaviour {
 
 	void Update () {
 		if (BirdScript3.instance.isAlive) {
-			// The z term always evaluates to zero, so the fish moves only along its local x axis.
-			transform.Translate (hiz * Time.deltaTime, 0, transform.position.z* Time.deltaTime - transform.position.z* Time.deltaTime);
+			transform.Translate (hiz * Time.deltaTime, 0, 0);
 		}
 	}
 }

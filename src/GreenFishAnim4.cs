@@ -43,8 +43,7 @@ public class GreenFishAnim4 : MonoBehaviour
     {//sagdan sola uygulanan fonksiyon
         if (BirdScript4.instance.isAlive)
         {
-            // The z argument cancels to 0, so the fish only moves along its local x.
-            transform.Translate(hiz * Time.deltaTime,0,transform.position.z * Time.deltaTime - transform.position.z * Time.deltaTime);
+            transform.Translate(hiz * Time.deltaTime,0,0);
         }
         
 

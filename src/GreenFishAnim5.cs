@@ -35,8 +35,7 @@ public class GreenFishAnim5 : MonoBehaviour
         if (BirdScript5.instance.isAlive)
         {
 
-            // The z term always cancels to zero, so only x moves.
-            transform.Translate(hiz * Time.deltaTime, 0, (transform.position.z * Time.deltaTime)- (transform.position.z * Time.deltaTime));
+            transform.Translate(hiz * Time.deltaTime, 0, 0);
 
         }
        
