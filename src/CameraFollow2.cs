@@ -25,15 +25,15 @@ public class CameraFollow2 : MonoBehaviour {
 		// From bird x 104.25 onward the camera locks at x 106.25 instead of following.
 		if (BirdScript2.instance.GetPositionX () >= 104.25f) {
 
-			Vector3 NewposX3 = transform.position;
-			NewposX3.x = 106.25f;
-			transform.position = NewposX3;
+			Vector3 NewposX = transform.position;
+			NewposX.x = 106.25f;
+			transform.position = NewposX;
 
 
 		} else {
 			Vector3 NewposX = transform.position;
 			// offsetX is static and shared by every instance; it is 0 until something sets it.
-			NewposX.x = BirdScript2.instance.GetPositionX () + offsetX * 1;
+			NewposX.x = BirdScript2.instance.GetPositionX () + offsetX;
 			transform.position = NewposX;
 		}
 	}
