@@ -187,11 +187,11 @@ public class BirdScript5 : MonoBehaviour
 
                 if (myRigidbody.velocity.y > 0)
                 {
-                    float Rolacan = 0.0f;
+                    float angle = 0.0f;
 
-                    Rolacan = Mathf.Lerp(0, 40, myRigidbody.velocity.y / 7);
+                    angle = Mathf.Lerp(0, 40, myRigidbody.velocity.y / 7);
 
-                    transform.rotation = Quaternion.Euler(0, 0, Rolacan);
+                    transform.rotation = Quaternion.Euler(0, 0, angle);
 
                 }
                 else
@@ -201,9 +201,9 @@ public class BirdScript5 : MonoBehaviour
             }
             else
             {
-                float Rolacan = 0.0f;
-                Rolacan = Mathf.Lerp(0, -40, -myRigidbody.velocity.y / 7);
-                transform.rotation = Quaternion.Euler(0, 0, Rolacan);
+                float angle = 0.0f;
+                angle = Mathf.Lerp(0, -40, -myRigidbody.velocity.y / 7);
+                transform.rotation = Quaternion.Euler(0, 0, angle);
             }
         }
     }

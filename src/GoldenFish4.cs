@@ -25,11 +25,11 @@ public class GoldenFish4 : MonoBehaviour
 
         // This offset only moves the fish up from its placed height, by up to 0.9, and never
         // changes x.
-        float displacement2 = Random.Range(-0.1f,0.9f);
+        float displacementy = Random.Range(-0.1f,0.9f);
 
         transform.position = new Vector3(transform.position.x,
 
-           transform.position.y + displacement2, transform.position.z);
+           transform.position.y + displacementy, transform.position.z);
 
     }
 
