@@ -166,9 +166,9 @@ public class GameplayController3 : MonoBehaviour {
 		endScore.text = "" + score;
 		// score / 10 is integer division, so the value is truncated before rounding: 457 gives 45
 		// coins.
-		int newscore=Mathf.RoundToInt(score/ 10);
-		GameController.instance.SetCoin (newscore);
-		coinText.text = "" + newscore;
+		int coin=Mathf.RoundToInt(score/ 10);
+		GameController.instance.SetCoin (coin);
+		coinText.text = "" + coin;
 		if (score > GameController.instance.GetHighscore ()) {
 			GameController.instance.SetHighscore (score);
 
