@@ -82,7 +82,7 @@ public void closeBanner(){
 			bannerView.Destroy ();
 		}
 		// Create a 320x50 banner at the bottom of the screen.
-		bannerView = new BannerView("ca-app-pub-XXXXXXXXXXXXXXXX/BANNER_AD_UNIT_ID", AdSize.Banner, AdPosition.Bottom);
+		bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder().Build();
 		// Load the banner with the request.
