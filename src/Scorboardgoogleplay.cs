@@ -4,8 +4,6 @@ using UnityEngine;
 /// Sets up Google Play Games as the Social platform and reports scores to a leaderboard.
 /// </summary>
 public class Scorboardgoogleplay : MonoBehaviour {
-    static System.Action<bool> ur;
-    static System.Action<bool> us;
     // Use this for initialization
     void Start () {
         // Sign-in only runs when GameController.instance.StartInfo is true.
