@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Debug = UnityEngine.Debug;
 
 /// <summary>
 /// Builds the level-select screen once, in Start. Each level button unlocks only after the level
