@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 to 10 on each level, through its own scripts, and the rules they rest on.
+// A run on each level, through its own scripts, and the rules it rests on.
 public class LevelTests {
 
 	public static readonly TheoryData<int> Levels = new TheoryData<int> { 1, 2, 3, 4, 5 };

@@ -7,8 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 11 to 16: the ads after a game over, and the menu's level select, panels, language, leaderboard
-// and selection.
+// The ads after a game over, and the menu's level select, panels, language, leaderboard and selection.
 public class MenuTests {
 
 	static InterstitialAd Interstitial () {
